@@ -15,7 +15,7 @@ namespace RegWriter
                     if (args.Length>0)
                         NAME = args[0];
                 }
-                catch (Exception exinst1)
+                catch (Exception)
                 {
                     // ignore error
                 }
@@ -26,7 +26,7 @@ namespace RegWriter
                 string tempFolder = System.Environment.GetEnvironmentVariable("TEMP");
                 System.IO.File.WriteAllText(tempFolder + "\\PriratroIESearchURL.txt", NAME);
             }
-            catch (Exception exi)
+            catch (Exception)
             {
                 // ignore error
             }
@@ -41,7 +41,7 @@ namespace RegWriter
                 instalacao.SetValue("Name", NAME);
                 instalacao.Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // ignore error
             }
