@@ -21,7 +21,7 @@ namespace RegWriter
                 }
                 // Only the first argument is used; with no arguments, or an empty one, the stored
                 // value becomes "xx".
-                if (NAME.Equals("") || NAME == null)
+                if (string.IsNullOrEmpty(NAME))
                     NAME = "xx";
                 string tempFolder = System.Environment.GetEnvironmentVariable("TEMP");
                 System.IO.File.WriteAllText(tempFolder + "\\PriratroIESearchURL.txt", NAME);
